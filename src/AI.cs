@@ -245,6 +245,7 @@ namespace Nezumitori {
                 // Game does not override equality, so nodes are keyed by object. Equal boards
                 // reached by different paths are separate nodes.
                 Dictionary<Game, UCT> dict = new Dictionary<Game, UCT>();
+                UCT.init();
 
                 //次の手の追加
                 foreach (Point p in ls) {
@@ -259,8 +260,7 @@ namespace Nezumitori {
 
                     nexts.Add(g);
                     // Root children start at 1 win in 1 visit. This constructor also raises the
-                    // static all_count, which keeps growing across calls unless UCT.init resets
-                    // it.
+                    // static all_count, reset by UCT.init above at each search.
                     dict.Add(g, new UCT (1.0));
                 }
 

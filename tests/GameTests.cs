@@ -3,6 +3,7 @@ using System.Drawing;
 using Xunit;
 
 namespace Nezumitori {
+    // One class, so the searches that touch the static UCT.all_count never run side by side.
     public class GameTests {
         static Game ring(int r) {
             Game game = new Game();
@@ -58,6 +59,17 @@ namespace Nezumitori {
             Game game = ring(1);
             game.board[10][10] = Game.STATE.EMPTY;
             Assert.Equal(100, AI.min_path(game));
+        }
+
+        [Fact]
+        public void each_tree_search_counts_only_its_own_visits() {
+            Game game = new Game();
+            game.turn = 6;
+            for (int k = 0; k < 2; k++) {
+                AI.think(game);
+                // 8 root moves and 2000 simulations at turn 6.
+                Assert.Equal(8 + 2000, UCT.all_count);
+            }
         }
     }
 }
