@@ -277,6 +277,7 @@ namespace Nezumitori {
                     trial=game.turn-4;
                 }
                 for(int i=0;i<trial*1000;i++){
+                    bestscore = -1;
                     for(int j=0;j<ls.Count;j++){
                         double d=dict[nexts[j]].ucb();
 
@@ -291,7 +292,6 @@ namespace Nezumitori {
                     List<Game> list_mouse=new List<Game>();
 
                     Game sim = nexts[index];
-                    list_mouse.Add(sim);
 
                     if(sim.player==Game.TURN.MOUSE){
                         list_mouse.Add(sim);

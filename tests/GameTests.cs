@@ -40,7 +40,7 @@ namespace Nezumitori {
         }
 
         [Fact]
-        public void tree_search_takes_an_open_step_to_the_edge() {
+        public void tree_search_takes_an_open_step_to_the_edge_and_not_a_dead_end() {
             Game game = new Game();
             game.board[9][9] = Game.STATE.EMPTY;
             game.board[1][9] = Game.STATE.MOUSE;
@@ -48,6 +48,15 @@ namespace Nezumitori {
             game.turn = 5;
             Assert.Equal(Game.GAMESTATE.MOUSE_ESCAPE, game.play(9, 9));
             Assert.Equal(new Point(0, 9), game.mouse);
+
+            // Steps left: (10,9), (10,10) and (10,8), a dead end once (10,7) is blocked.
+            game = new Game();
+            game.turn = 5;
+            foreach (Point p in new[] { new Point(8, 8), new Point(8, 9), new Point(8, 10), new Point(9, 8), new Point(9, 10), new Point(11, 8) }) {
+                game.board[p.X][p.Y] = Game.STATE.BLOCK;
+            }
+            Assert.Equal(Game.GAMESTATE.VALID_MOVE, game.play(10, 7));
+            Assert.NotEqual(new Point(10, 8), game.mouse);
         }
 
         [Fact]
