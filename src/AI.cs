@@ -228,13 +228,13 @@ namespace Nezumitori {
                 }
 
                 //脱出までの最短手数が最小のものを取る
-                int max = list.Min();
-                // max holds the smallest count. Redrawing until a minimal index comes up picks
-                // uniformly among ties, and it ends because one entry equals the minimum.
+                int min = list.Min();
+                // Redrawing until a minimal index comes up picks uniformly among ties, and it ends
+                // because one entry equals the minimum.
                 int index = rnd.Next(ls.Count);
                 
                 //箇所が複数あるならその中でランダム選択
-                while (list[index] > max) {
+                while (list[index] > min) {
                     index = rnd.Next(ls.Count);
                 }
 
