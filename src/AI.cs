@@ -150,8 +150,6 @@ namespace Nezumitori {
 
             Game.GAMESTATE state = Game.GAMESTATE.INVALID_MOVE;
 
-            Point center = new Point(9, 9);
-
             while (true) {
                 if (gm2.player == Game.TURN.PLAYER) {
                     //囲まれたとき
